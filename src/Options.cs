@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+namespace TabsStudioSorter {
+	public class Options {
+		public List<SortingRule> rules = new List<SortingRule>();
+	}
+}
