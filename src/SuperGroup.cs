@@ -68,10 +68,10 @@ namespace TabsStudioSorter
 				int i = panel.Children.IndexOf(deletedTabItem) + 1;
 				if (i < panel.Children.Count)
 				{
-					var previousTab = TabItemChild(panel, i);
-					if (SameGroup(deletedTabItem, previousTab))
+					var nextTab = TabItemChild(panel, i);
+					if (SameGroup(deletedTabItem, nextTab))
 					{
-						superGroupProperties.SetFirstTab(previousTab, true);
+						superGroupProperties.SetFirstTab(nextTab, true);
 					}
 				}
 			}
@@ -81,10 +81,10 @@ namespace TabsStudioSorter
 				int i = panel.Children.IndexOf(deletedTabItem) - 1;
 				if (i >= 0)
 				{
-					var nextTab = TabItemChild(panel, i);
-					if (SameGroup(deletedTabItem, nextTab))
+					var previousTab = TabItemChild(panel, i);
+					if (SameGroup(deletedTabItem, previousTab))
 					{
-						superGroupProperties.SetLastTab(nextTab, true);
+						superGroupProperties.SetLastTab(previousTab, true);
 					}
 				}
 			}
